@@ -199,7 +199,7 @@ namespace WiimoteNXT
             pbBattery.Value = (ws.Battery <= 200) ? ws.Battery : 200;
             // This works out to Battery * 100 / 192. For example, 192 gives 100.00 and 96 gives
             // 50.00.
-            Single f = 4800 * ((Single)(ws.Battery / 48f)) / 192;
+            Single f = 4800 * (ws.Battery / 48f) / 192;
             lblBattery.Text = f.ToString("F");
         }
 
@@ -300,7 +300,7 @@ namespace WiimoteNXT
                 catch (Exception ex)
                 {
                     String errorText = "Turn your brick OFF then ON and try again\n"
-                        + "You must restart this program." + ex.Message.ToString();
+                        + "You must restart this program." + ex.Message;
                     label_Message.Text = errorText;
                     brick.Disconnect();
                 }
