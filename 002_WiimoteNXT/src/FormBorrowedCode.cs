@@ -194,9 +194,8 @@ namespace WiimoteNXT
             chkLED2.Checked = ws.LEDState.LED2;
             chkLED3.Checked = ws.LEDState.LED3;
             chkLED4.Checked = ws.LEDState.LED4;
-            // pbBattery.Maximum is 200, and a larger Value throws, so readings above 200 are
-            // capped.
-            pbBattery.Value = (ws.Battery <= 200) ? ws.Battery : 200;
+            // A Value above pbBattery.Maximum throws, so larger readings are capped.
+            pbBattery.Value = (ws.Battery <= pbBattery.Maximum) ? ws.Battery : pbBattery.Maximum;
             // This works out to Battery * 100 / 192. For example, 192 gives 100.00 and 96 gives
             // 50.00.
             Single f = 4800 * (ws.Battery / 48f) / 192;
