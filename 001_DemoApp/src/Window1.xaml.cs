@@ -5,7 +5,6 @@ namespace DemoApp {
     using System.Windows.Media;
     using System.Windows.Media.Animation;
     using System.Windows.Media.Media3D;
-    using DemoApp;
     using Microsoft.WindowsAPICodePack.Sensors;
     
     
@@ -156,8 +155,8 @@ namespace DemoApp {
             // Maps the value to a grey level of 2 * value + 30, capped at 255. Example: 50 gives
             // 130, 120 gives 255. Negative inputs below -15 make the expression negative before
             // the byte cast.
-            byte someValue = (byte)((valueDouble * 2 + 30) < 255 ? (Math.Round(valueDouble * 2 + 30)) : 255);
-            return System.Windows.Media.Color.FromRgb(someValue, someValue, someValue);
+            byte greyLevel = (byte)((valueDouble * 2 + 30) < 255 ? (Math.Round(valueDouble * 2 + 30)) : 255);
+            return System.Windows.Media.Color.FromRgb(greyLevel, greyLevel, greyLevel);
         }
 
         /// <summary>
@@ -210,8 +209,7 @@ namespace DemoApp {
 
             // The ratio is capped at 1 and then shifted by -0.4, so the result lies at or below
             // 0.6. Example with the default Sensitivity of 100: 50 gives 0.1, 250 gives 0.6.
-            var res = (valueDouble / Sensitivity < 1 ? valueDouble / Sensitivity : 1) - .4;
-            return res;
+            return (valueDouble / Sensitivity < 1 ? valueDouble / Sensitivity : 1) - .4;
         }
 
         /// <summary>
