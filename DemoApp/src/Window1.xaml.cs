@@ -1,5 +1,6 @@
 namespace DemoApp {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
     using System.Windows;
     using System.Windows.Media;
@@ -13,6 +14,8 @@ namespace DemoApp {
     /// </summary>
     
     public partial class Window1 : System.Windows.Window {
+        readonly HashSet<Accelerometer3D> handledSensors = new HashSet<Accelerometer3D>();
+
         public Window1()
         {
             InitializeComponent();
@@ -50,9 +53,10 @@ namespace DemoApp {
         {
             foreach (Accelerometer3D sensor in SensorManager.GetSensorsByTypeId<Accelerometer3D>())
             {
-                // A handler is attached to every accelerometer, not just the selected one, and
-                // UpdateSensorsList runs again on every sensor change, so a sensor listed twice
-                // gets a second handler each time.
+                // A handler is attached to every accelerometer, not just the selected one.
+                // UpdateSensorsList runs again on every sensor change, so a sensor that already has
+                // its handler is skipped.
+                if (!handledSensors.Add(sensor)) continue;
                 sensor.DataReportChanged += ((sender, e) => Dispatcher.Invoke(new System.Threading.ThreadStart(() =>
                 {
                     // An unchecked box leaves that axis text as it was, so its rotation stays at
