@@ -78,14 +78,16 @@ namespace WiimoteNXT
         private void button_Start_Click(object sender, System.EventArgs e)
         {
             bool b = WiimoteFindMe();
-            // A failed search is tolerated when wm is already set, so a second Start press goes
-            // ahead. The local b hides the bitmap field.
-            if (wm == null && !b)
+            // A failed search stops here, even when an earlier Start set wm. The local b hides the
+            // bitmap field.
+            if (!b)
             {
                 label_Message.Text = "No Wiimote! Cannot continue.";
                 label_Message.ForeColor = Color.Red;
                 return;
             }
+            // A second Start replaces the controller, so the earlier one is released first.
+            if (wm != null) wm.Disconnect();
             wm = new Wiimote();
             mWiimote = wm;
             wm.WiimoteChanged +=
