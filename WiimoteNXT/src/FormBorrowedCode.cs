@@ -228,6 +228,7 @@ namespace WiimoteNXT
                 timer_Update.Dispose();
                 wm.Disconnect();
             }
+            if (brick != null) brick.Disconnect();
         }
         private bool WiimoteFindMe()
         {
@@ -282,6 +283,8 @@ namespace WiimoteNXT
             label_Message.Text = "";
             // The port box keeps the default 0–100 range, so the byte cast does not overflow.
             thePortOut = (byte)numericUpDown_Port.Value;
+            // Connect stays enabled, so an earlier brick is released before it is replaced.
+            if (brick != null) brick.Disconnect();
             brick = new NxtBrick(thePortOut);
             // A connect is only tried when the new brick reports that it is not connected.
             if (brick == null || !brick.IsConnected)
